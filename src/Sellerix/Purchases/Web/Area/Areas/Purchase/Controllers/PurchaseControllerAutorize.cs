@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.Rendering;
+using Microsoft.Extensions.DependencyInjection;
+using Sellerix.Purchases.Common;
+using Sellerix.Purchases.Logic.EPurchaseStates;
+using Sellerix.Purchases.Logic.ModelActions.Purchase;
+using Sellerix.BaseCommon.Web.Area.Areas.BaseCommon;
+using Sellerix.Purchases.Web.Area.Areas.Purchase.Models;
+using Sellerix.DAL.IRepositories.Core;
+
+namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Controllers
+{
+ [Area("Purchase")]
+ public class PurchaseControllerAutorize : CustomAuthorizeAttribute
+ {
+	/// <summary>
+	/// Access to purchase pages needs the PurchaseView role.
+	/// </summary>
+	protected override IEnumerable<string> DefaultRoles { get { return new List<string> { "PurchaseView" }; } }
+
+	/// <summary>
+	/// PurchaseEdit is kept apart from the default view role, marking edit rights rather than page
+	/// access.
+	/// </summary>
+	protected override IEnumerable<string> CustomRoles
+	{
+	 get { return new List<string> { "PurchaseEdit" }; }
+	}
+ }
+}
