@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Areas_Purchase_Views_Shared__SearchFormSubmit), @"mvc.1.0.view", @"/Areas/Purchase/Views/Shared/_SearchFormSubmit.cshtml")]
 
 namespace AspNetCoreGeneratedDocument
 {

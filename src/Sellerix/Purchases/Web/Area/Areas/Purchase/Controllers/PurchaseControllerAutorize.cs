@@ -4,11 +4,8 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.Extensions.DependencyInjection;
 using Sellerix.Purchases.Common;
-using Sellerix.Purchases.Logic.EPurchaseStates;
-using Sellerix.Purchases.Logic.ModelActions.Purchase;
 using Sellerix.BaseCommon.Web.Area.Areas.BaseCommon;
 using Sellerix.Purchases.Web.Area.Areas.Purchase.Models;
-using Sellerix.DAL.IRepositories.Core;
 
 namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Controllers
 {

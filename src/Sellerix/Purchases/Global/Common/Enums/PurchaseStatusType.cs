@@ -1,0 +1,10 @@
+namespace Sellerix.Purchases.Global.Common.Enums
+{
+    public enum PurchaseStatusType
+    {
+        New,
+        Success,
+        Completed,
+        Canceled
+    }
+}
