@@ -50,9 +50,11 @@ public static class GridExtensions
             total = list.TotalPages,
             records = list.TotalCount,
             rows = list.Items.Select(item => typeof(T).GetProperties().ToDictionary(property => property.Name,
-                property => property.GetValue(item) is HtmlString html
-                    ? html.Value
-                    : WebUtility.HtmlEncode(Convert.ToString(property.GetValue(item), CultureInfo.InvariantCulture))))
+                property => property.GetValue(item) switch
+                {
+                    HtmlString html => html.Value,
+                    var value => WebUtility.HtmlEncode(Convert.ToString(value, CultureInfo.InvariantCulture))
+                }))
         });
 
     private static object ToType(Type type, string data) =>
