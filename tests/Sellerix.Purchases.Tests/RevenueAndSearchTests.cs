@@ -13,7 +13,7 @@ public class RevenueAndSearchTests(HostFactory factory) : IClassFixture<HostFact
     [Fact]
     public async Task Report_CountsTotalsAndMeansTheMatchingPrices()
     {
-        var ids = factory.Seed(NewPurchase(price: "100"), NewPurchase(price: "2.5"),
+        var ids = factory.Seed(NewPurchase(price: "1234567.89", transactionId: "GPA.2"), NewPurchase(price: "2.5"),
             NewPurchase(PurchaseSystemType.Apple, PurchaseStatusType.Success, "7.5", new DateTime(2026, 1, 20)),
             NewPurchase(PurchaseSystemType.Default, price: "100"), NewPurchase(status: PurchaseStatusType.Canceled, price: "100"),
             NewPurchase(price: "100", created: new DateTime(2026, 3, 1))).Select(purchase => purchase.Id).ToList();
@@ -23,6 +23,7 @@ public class RevenueAndSearchTests(HostFactory factory) : IClassFixture<HostFact
 
         Assert.Equal("2 10 5", Report(await client.GetStringAsync("/Purchase/PurchaseRevenue/Index?" + filter)));
         Assert.Equal("0 0 0", Report(await client.GetStringAsync("/Purchase/PurchaseRevenue/Index?UserId=999")));
+        Assert.Equal("1 1234567.89 1234567.89", Report(await client.GetStringAsync("/Purchase/PurchaseRevenue/Index?TransactionIdFilter=GPA.2")));
     }
 
     [Fact]

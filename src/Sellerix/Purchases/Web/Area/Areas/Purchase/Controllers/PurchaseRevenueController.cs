@@ -50,12 +50,12 @@ namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Controllers
                 // Count runs separately from the loop below, so the sequence may be enumerated
                 // twice.
                 int count = purchasesList.Count();
-                float total = 0;
+                double total = 0;
                 foreach (var purchase in purchasesList)
                 {
-                    // Price is stored as text; a value that float.Parse cannot read throws and
+                    // Price is stored as text; a value that double.Parse cannot read throws and
                     // fails the whole page.
-                    total += float.Parse(purchase.Price);
+                    total += double.Parse(purchase.Price);
                 }
 
                 // Average guards against dividing by zero: no matches gives 0. Example: prices 2.5
