@@ -35,21 +35,21 @@ namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Models
         public PurchaseStatusType Status { get; set; }
 
         /// <summary>
-        /// Throws KeyNotFoundException if Status has no entry in ColoDictionaryForStatus. Add a
+        /// Throws KeyNotFoundException if Status has no entry in ColorDictionaryForStatus. Add a
         /// colour whenever a status value is added.
         /// </summary>
         [Display(Name = "Status")]
         public HtmlString StatusHtml =>
-            new HtmlString($"<b style=\"color: {ColoDictionaryForStatus[Status]};\">{Status}</b>");
+            new HtmlString($"<b style=\"color: {ColorDictionaryForStatus[Status]};\">{Status}</b>");
 
 
         /// <summary>
         /// Same rule as StatusHtml: every PurchaseSystem value shown needs an entry in
-        /// ColoDictionaryForType.
+        /// ColorDictionaryForType.
         /// </summary>
         [Display(Name = "Type")]
         public HtmlString TypeHtml =>
-            new HtmlString($"<b style=\"color: {ColoDictionaryForType[PurchaseSystem]};\">{PurchaseSystem}</b>");
+            new HtmlString($"<b style=\"color: {ColorDictionaryForType[PurchaseSystem]};\">{PurchaseSystem}</b>");
 
         [Display(Name = "Transaction id")]
         [MaxLength(256)]
@@ -78,14 +78,14 @@ namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Models
 
         #region init
 
-        public static Dictionary<PurchaseSystemType, string> ColoDictionaryForType = new Dictionary<PurchaseSystemType, string>
+        public static Dictionary<PurchaseSystemType, string> ColorDictionaryForType = new Dictionary<PurchaseSystemType, string>
         {
             {PurchaseSystemType.Default, "darkblue"},
             {PurchaseSystemType.GooglePlay, "aqua"},
             {PurchaseSystemType.Apple, "grey"},
         };
 
-        public static Dictionary<PurchaseStatusType, string> ColoDictionaryForStatus = new Dictionary<PurchaseStatusType, string>
+        public static Dictionary<PurchaseStatusType, string> ColorDictionaryForStatus = new Dictionary<PurchaseStatusType, string>
         {
             {PurchaseStatusType.New, "blue"},
             {PurchaseStatusType.Success, "darkgreen"},
