@@ -39,7 +39,7 @@ namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Controllers
 
                 // Redirecting with the filter as route values keeps the search in the query
                 // string, so a reload or shared link reproduces the same grid filter.
-                return RedirectToAction("Index", ((SearchPurchase)searchPurchaseModel).Construct<SearchPurchase, SearchPurchase>());
+                return RedirectToAction("Index", searchPurchaseModel.Construct<SearchPurchase, SearchPurchase>());
             }
             else
                 return RedirectToAction("Index");

@@ -81,7 +81,7 @@ namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Controllers
                 // redirect.
                 searchPurchaseModel.SetMasks(true);
 
-                return RedirectToAction("Index", ((SearchPurchase)searchPurchaseModel).Construct<SearchPurchase, SearchPurchase>());
+                return RedirectToAction("Index", searchPurchaseModel.Construct<SearchPurchase, SearchPurchase>());
             }
             else
                 return RedirectToAction("Index");
