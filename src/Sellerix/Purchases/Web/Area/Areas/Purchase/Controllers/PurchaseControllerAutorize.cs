@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.Extensions.DependencyInjection;
 using Sellerix.Purchases.Common;
 using Sellerix.BaseCommon.Web.Area.Areas.BaseCommon;
+using Sellerix.Purchases.Web.Area.Areas.Purchase.Common;
 using Sellerix.Purchases.Web.Area.Areas.Purchase.Models;
 
 namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Controllers
@@ -15,7 +16,7 @@ namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Controllers
 	/// <summary>
 	/// Access to purchase pages needs the PurchaseView role.
 	/// </summary>
-	protected override IEnumerable<string> DefaultRoles { get { return new List<string> { "PurchaseView" }; } }
+	protected override IEnumerable<string> DefaultRoles { get { return new List<string> { Constants.ViewRole }; } }
 
 	/// <summary>
 	/// PurchaseEdit is kept apart from the default view role, marking edit rights rather than page
@@ -23,7 +24,7 @@ namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Controllers
 	/// </summary>
 	protected override IEnumerable<string> CustomRoles
 	{
-	 get { return new List<string> { "PurchaseEdit" }; }
+	 get { return new List<string> { Constants.EditRole }; }
 	}
  }
 }

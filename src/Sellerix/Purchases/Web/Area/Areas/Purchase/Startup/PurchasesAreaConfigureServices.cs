@@ -15,7 +15,7 @@ namespace Sellerix.Purchases.Web.Area.Areas.Purchase.Startup
         public void ConfigureServices(IServiceCollection services, IConfiguration configuration, string environmentName)
         {
             // инициализируем настройки из раздела
-            services.Configure<PurchasesConfiguration>(configuration.GetSection("Purchases"));
+            services.Configure<PurchasesConfiguration>(configuration.GetSection(PurchasesConfiguration.SectionKey));
             
             services.AddPurchasesDal(configuration);
 
